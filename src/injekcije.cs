@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class injekcije : MonoBehaviour
+{
+  public GameObject[] injekcijeSeznam;  
+  public int stInjekcij;
+  public int dodaneInjekcije;
+
+  void Start()
+  {
+      injekcijeSeznam = GameObject.FindGameObjectsWithTag("injekcija");
+      stInjekcij = injekcijeSeznam.Length;
+  }
+
+    // Update is called once per frame
+    void FixedUpdate()
+    {
+        injekcijeSeznam = GameObject.FindGameObjectsWithTag("injekcija");
+        ZbraneInjekcije();
+    }
+
+    public void ZbraneInjekcije()
+    {
+        // Fewer tagged injections than before counts as one pickup, whatever the size of the drop.
+        // Dropping from 5 to 3 in one step adds only 1.
+        if(injekcijeSeznam.Length < stInjekcij)
+        {
+            dodaneInjekcije++;
+            stInjekcij = injekcijeSeznam.Length;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class stevecVirusov : MonoBehaviour
+{
+    public int stvirusov = 0;
+    // Start is called before the first frame update
+    void Start()
+    {
+        stvirusov = GameObject.FindGameObjectsWithTag("Enemy").Length;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Four "Enemy"-tagged objects are excluded from the count. With 10 tagged, it shows 6.
+        stvirusov = GameObject.FindGameObjectsWithTag("Enemy").Length - 4;
+    }
+}
