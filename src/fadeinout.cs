@@ -11,14 +11,6 @@ public class fadeinout : MonoBehaviour
 
     void Start()
     {
-       
-    }
-
-    
-
-    void Update()
-    {
-        // This sets the "start" trigger on every frame, not just once.
         FadeInOut.SetTrigger("start");
     }
 

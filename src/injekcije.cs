@@ -21,11 +21,10 @@ public class injekcije : MonoBehaviour
 
     public void ZbraneInjekcije()
     {
-        // Fewer tagged injections than before counts as one pickup, whatever the size of the drop.
-        // Dropping from 5 to 3 in one step adds only 1.
+        // Fewer tagged injections than before counts the whole drop as pickups.
         if(injekcijeSeznam.Length < stInjekcij)
         {
-            dodaneInjekcije++;
+            dodaneInjekcije += stInjekcij - injekcijeSeznam.Length;
             stInjekcij = injekcijeSeznam.Length;
         }
     }

@@ -12,7 +12,6 @@ public class stevecVirusov : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Four "Enemy"-tagged objects are excluded from the count. With 10 tagged, it shows 6.
-        stvirusov = GameObject.FindGameObjectsWithTag("Enemy").Length - 4;
+        stvirusov = GameObject.FindGameObjectsWithTag("Enemy").Length;
     }
 }

@@ -23,8 +23,7 @@ public class strel : MonoBehaviour
     // Update is called once per frame
     void FixedUpdate()
     {
-        // CanShoot is never started, so the cooldown never applies. GetKeyDown in FixedUpdate may
-        // also miss presses.
+        // GetKeyDown in FixedUpdate may miss presses.
         if (Input.GetKeyDown(KeyCode.Alpha1) && canShoot)
         {
             // flips gun to shoot left
@@ -49,7 +48,7 @@ public class strel : MonoBehaviour
             // shots spawn and travel to the left.
             Instantiate(projectile, (Vector2)transform.position + offset * transform.localScale.x, Quaternion.identity).GetComponent<Rigidbody2D>().velocity =
             new Vector2(velocity.x * transform.localScale.x, velocity.y);
-
+            StartCoroutine(CanShoot());
             
         }
     }
