@@ -104,6 +104,9 @@ public class NivojiTest : Pomoc
         Ukaz("10");
         Assert.True(virus.GetComponent<Animator>().GetBool("v_levo"));
         Assert.True(virus.transform.position.x > 22);
+        Ukaz("135");
+        Assert.False(virus.GetComponent<Animator>().GetBool("v_levo"));
+        Assert.True(virus.transform.position.x < 26);
         Hodi(15);
         Ukaz("left 60", "right 60");
         Assert.Single(Regex.Matches(izpis.ToString(), "Sound: virus"));
@@ -112,7 +115,7 @@ public class NivojiTest : Pomoc
         Vector3 kje = virus.transform.position;
         Ukaz("30");
         Assert.True(virus == null);
-        Assert.True(Polozaj("Pok(Clone)").x > kje.x);
+        Assert.InRange(Polozaj("Pok(Clone)").x, kje.x - 1, kje.x + 1);
         Assert.Contains("Sound: pok", izpis.ToString());
     }
 
@@ -205,10 +208,11 @@ public class NivojiTest : Pomoc
         Ukaz("left 5", "Fire1", "2", "Escape");
         Assert.True(Najdi("PavzaMeni").activeInHierarchy);
         Assert.Equal(0, Time.timeScale);
-        Vector3 sovraznik = Polozaj(nivo == "Blocks" ? "virus" : nivo == "Crvi" ? "crv" : "konj"), metek = Polozaj("injekcija(Clone)");
+        string ime = nivo == "Blocks" ? "virus" : nivo == "Crvi" ? "crv" : "konj";
+        Vector3 sovraznik = Polozaj(ime), metek = Polozaj("injekcija(Clone)");
         Ukaz("20", "Escape");
         Assert.True(Polozaj("injekcija(Clone)") == metek);
-        Assert.True(Polozaj(nivo == "Blocks" ? "virus" : nivo == "Crvi" ? "crv" : "konj") == sovraznik);
+        Assert.True(Polozaj(ime) == sovraznik);
         Assert.False(Najdi("PavzaMeni").activeInHierarchy);
         Assert.Equal(1, Time.timeScale);
 

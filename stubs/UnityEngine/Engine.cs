@@ -230,7 +230,7 @@ namespace UnityEngine
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
             }
-            else o.destroyed = !(o is Component);
+            else if (!(o is Component)) o.destroyed = true;
         }
 
         static IEnumerable<Transform> Family(Transform t) => new[] { t }.Concat(t.children.SelectMany(Family));
