@@ -63,7 +63,7 @@ namespace UnityEngine
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
-            => Engine.objects.Where(o => !o.destroyed && o.activeInHierarchy && o.tag == tag).ToArray();
+            => Engine.activeObjects.Where(o => o.tag == tag).ToArray();
     }
 
     public class Component : Object
@@ -103,7 +103,7 @@ namespace UnityEngine
             if (worldPositionStays) position = world;
         }
 
-        Vector3 lossyScale => parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale);
+        internal Vector3 lossyScale => parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale);
 
         public Vector3 position
         {
@@ -123,7 +123,6 @@ namespace UnityEngine
         }
 
         public Vector3 right => rotation * Vector3.right;
-        internal Vector3 scale => lossyScale;
         public void Rotate(float xAngle, float yAngle, float zAngle) => localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle);
     }
 

@@ -35,6 +35,7 @@ namespace UnityEngine
         public static string sceneName => sceneIndex >= 0 ? buildList[sceneIndex].name : "";
         public static bool hasQuit => quit;
         public static IEnumerable<GameObject> sceneObjects => objects.Where(o => !o.destroyed).ToList();
+        internal static List<GameObject> activeObjects => objects.Where(o => !o.destroyed && o.activeInHierarchy).ToList();
 
         // What the player does in the next frame: the Horizontal axis, the buttons and keys pressed, the mouse.
         public static void SetInput(float horizontal, IEnumerable<string> pressed, Vector2 mousePosition, bool mouseButtonHeld)
@@ -99,7 +100,7 @@ namespace UnityEngine
             Print($"Loaded scene {index} {sceneName}");
         }
 
-        static IEnumerable<MonoBehaviour> Behaviours() => objects.Where(o => !o.destroyed && o.activeInHierarchy)
+        static IEnumerable<MonoBehaviour> Behaviours() => activeObjects
             .SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(m => !m.destroyed).ToList();
 
         internal static void Awake(MonoBehaviour m)
@@ -242,7 +243,7 @@ namespace UnityEngine
             return false;
         }
 
-        internal static List<Collider2D> Colliders() => objects.Where(o => !o.destroyed && o.activeInHierarchy)
+        internal static List<Collider2D> Colliders() => activeObjects
             .SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.enabled && !c.destroyed).ToList();
 
         // One physics step: bodies fall and move, sink-ins are set back on top or under, then contacts are sent.
@@ -250,7 +251,7 @@ namespace UnityEngine
         {
             float dt = Time.fixedDeltaTime;
             var colliders = Colliders();
-            var bodies = objects.Where(o => !o.destroyed && o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody2D>()).Where(rb => rb != null).ToList();
+            var bodies = activeObjects.Select(o => o.GetComponent<Rigidbody2D>()).Where(rb => rb != null).ToList();
             foreach (var rb in bodies)
             {
                 rb.velocity += new Vector2(0, -9.81f * rb.gravityScale * dt);
@@ -297,7 +298,7 @@ namespace UnityEngine
         static void Mouse()
         {
             Vector3 screen = Input.mousePosition;
-            var ui = objects.Where(o => !o.destroyed && o.activeInHierarchy).Select(o => o.GetComponent<RectTransform>()).Where(r => r != null && r.Holds(screen)).ToList();
+            var ui = activeObjects.Select(o => o.GetComponent<RectTransform>()).Where(r => r != null && r.Holds(screen)).ToList();
             if (mouseHeld && !wasHeld)
             {
                 Camera cam = Camera.main;
@@ -325,7 +326,7 @@ namespace UnityEngine
         {
             Camera cam = Camera.main;
             if (!cam) return;
-            foreach (var go in objects.Where(o => !o.destroyed && o.activeInHierarchy).ToList())
+            foreach (var go in activeObjects)
             {
                 Vector3 d = go.transform.position - cam.transform.position;
                 bool inside = Math.Abs(d.x) <= 8 && Math.Abs(d.y) <= 4.5f;

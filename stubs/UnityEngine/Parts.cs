@@ -37,8 +37,8 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public static Camera main => Engine.objects
-            .Where(o => !o.destroyed && o.activeInHierarchy && o.tag == "MainCamera")
+        public static Camera main => Engine.activeObjects
+            .Where(o => o.tag == "MainCamera")
             .Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 
         // The screen is 1600 x 900 pixels, 100 to a world unit, centred on the camera.

@@ -32,8 +32,8 @@ namespace UnityEngine
 
         internal Vector2 min => Centre - Half;
         internal Vector2 max => Centre + Half;
-        Vector2 Centre => (Vector2)transform.position + (Vector2)Vector3.Scale(transform.scale, offset);
-        Vector2 Half => new Vector2(Math.Abs(size.x * transform.scale.x), Math.Abs(size.y * transform.scale.y)) / 2;
+        Vector2 Centre => (Vector2)transform.position + (Vector2)Vector3.Scale(transform.lossyScale, offset);
+        Vector2 Half => new Vector2(Math.Abs(size.x * transform.lossyScale.x), Math.Abs(size.y * transform.lossyScale.y)) / 2;
 
         internal bool Meets(Collider2D o, float margin)
             => min.x < o.max.x + margin && o.min.x < max.x + margin && min.y < o.max.y + margin && o.min.y < max.y + margin;
