@@ -147,7 +147,7 @@ public static class Nivoji
         prehod.menjavaScene = cilj.AddComponent<LoadIgra>();
         prehod.inventorySkripta = inventar;
         var glasbaNivoja = new GameObject("GlasbaNivo");
-        Zvok(glasbaNivoja, glasba);
+        Zvok(glasbaNivoja, glasba).volume = 0;
         konecZatemnitev.music = glasbaNivoja.AddComponent<BackgroundMusic>();
         konecZatemnitev.music.music = konecZatemnitev;
 

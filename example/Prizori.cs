@@ -28,7 +28,7 @@ public static class Prizori
         Gumb("Vaja", 0, 0, null, meni, "PlayGame", 4);
         Gumb("Izhod", 0, -100, null, meni, "QuitGame");
         var glasba = new GameObject("Glasba");
-        Zvok(glasba, "glasbaMeni");
+        Zvok(glasba, "glasbaMeni").volume = 0;
         glasba.AddComponent<backgroundMusicContiniue>().music = zatemnitev;
     }
 

@@ -39,14 +39,14 @@ public class BackgroundMusic : MonoBehaviour
         if (music.musicFadeOut == true)
         {
              Debug.Log("Gre v zanko");
-            while (m_AudioSource.volume > 0 )
+            if (m_AudioSource.volume > 0 )
             {
 
                 m_AudioSource.volume += -1*Time.deltaTime / (m_FadeInTime + 1);
                 
             }
         }
-        else
+        else if (m_AudioSource.volume >= 1)
         {
             Destroy(this);
             

@@ -27,9 +27,10 @@ public class Bullet : MonoBehaviour
     [System.Obsolete]
     void OnTriggerEnter2D (Collider2D hitInfo)
     {
-        // The hit collider must carry a MovingPlatform, since zadet is used without a null check.
+        // A collider without a MovingPlatform is not an enemy, and the shot flies on.
         MovingPlatform zadet = hitInfo.GetComponent<MovingPlatform>();
         Debug.Log(zadet);
+        if (zadet == null) return;
 
         if (zadet.tag == "virusMehurcek" && gameObject.tag == "injekcija")
         {

@@ -27,6 +27,7 @@ public class BulletKonji : MonoBehaviour
         Debug.Log("Gre notr");
         MovingPlatform zadet = hitInfo.GetComponent<MovingPlatform>();
         Debug.Log(zadet);
+        if (zadet == null) return;
 
 
 
@@ -61,11 +62,12 @@ public class BulletKonji : MonoBehaviour
             premikanje.pos2 = zadet.pos2;
             premikanje.pos1 = zadet.pos1;
             premikanje.speed = zadet.speed;
-            // Set before Instantiate so the copy starts with the blinking flag already on.
+            // Instantiate does not copy animator parameters, so the copy is set to blink after it.
             zadet.anim.SetBool("utripa", true);
             Debug.Log(premikanje.anim.GetBool("utripa"));
             GameObject NovVirus = Instantiate(zadet.gameObject, zadet.transform.position, Quaternion.identity);
             NovVirus.tag = "nov2konj";
+            NovVirus.GetComponent<MovingPlatform>().anim.SetBool("utripa", true);
             NovVirus.gameObject.transform.localScale += new Vector3(-0.1f, -0.1f, 0f);
 
                premikanje.anim.SetBool("utripa", true);

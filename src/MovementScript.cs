@@ -20,18 +20,17 @@ public class MovementScript : MonoBehaviour
 
     
     // Update is called once per frame
-    void FixedUpdate()
+    void Update()
     {
         // GetAxisRaw returns only -1, 0 or 1, so there is no smoothing.
         moveX = Input.GetAxisRaw("Horizontal");
 
-        // GetKeyDown inside FixedUpdate can miss presses that land on frames with no physics step.
         if(canJump && Input.GetKeyDown(KeyCode.UpArrow))
         {
             rb2d.AddForce(Vector2.up * jump_speed, ForceMode2D.Impulse);
         }
 
-        // Horizontal velocity is replaced outright each step, while vertical velocity is kept so
+        // Horizontal velocity is replaced outright each frame, while vertical velocity is kept so
         // jumps and gravity still act.
         move = new Vector2(moveX * speed, rb2d.velocity.y);
         rb2d.velocity = move;

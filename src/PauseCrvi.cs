@@ -48,6 +48,7 @@ public class PauseCrvi : MonoBehaviour
     {
         Time.timeScale = 1f;
         GameIsPaused = false;
+        OdprtaNavodila = false;
         SceneManager.LoadScene("Menu");
     }
 
@@ -58,6 +59,7 @@ public class PauseCrvi : MonoBehaviour
         SceneManager.LoadScene("Crvi");
         Time.timeScale = 1f;
         GameIsPaused = false;
+        OdprtaNavodila = false;
     }
     
     public void Navodila()

@@ -61,7 +61,7 @@ public class backgroundMusicContiniue : MonoBehaviour
 
             }
         }
-        else
+        else if (m_AudioSource.volume >= 1)
         {
             Destroy(this);
 

@@ -24,6 +24,7 @@ public class bulletCrvi : MonoBehaviour
         Debug.Log("Gre notr");
         MovingPlatform zadet = hitInfo.GetComponent<MovingPlatform>();
         Debug.Log(zadet);
+        if (zadet == null) return;
 
         if (zadet.tag == "crv" && gameObject.tag == "kanta")
         {

@@ -46,6 +46,7 @@ public class pauseKonji : MonoBehaviour
     {
         Time.timeScale = 1f;
         GameIsPaused = false;
+        OdprtaNavodila = false;
         SceneManager.LoadScene("Menu");
     }
 
@@ -56,6 +57,7 @@ public class pauseKonji : MonoBehaviour
         SceneManager.LoadScene("konji");
         Time.timeScale = 1f;
         GameIsPaused = false;
+        OdprtaNavodila = false;
     }
     
     public void Navodila()

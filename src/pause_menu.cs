@@ -48,6 +48,7 @@ public class pause_menu : MonoBehaviour
     {
         Time.timeScale = 1f;
         GameIsPaused = false;
+        OdprtaNavodila = false;
         SceneManager.LoadScene("Menu");
     }
 
@@ -58,6 +59,7 @@ public class pause_menu : MonoBehaviour
         SceneManager.LoadScene("Blocks");
         Time.timeScale = 1f;
         GameIsPaused = false;
+        OdprtaNavodila = false;
     }
     
     public void Navodila()

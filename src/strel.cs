@@ -21,9 +21,8 @@ public class strel : MonoBehaviour
     }
 
     // Update is called once per frame
-    void FixedUpdate()
+    void Update()
     {
-        // GetKeyDown in FixedUpdate may miss presses.
         if (Input.GetKeyDown(KeyCode.Alpha1) && canShoot)
         {
             // flips gun to shoot left
@@ -44,9 +43,9 @@ public class strel : MonoBehaviour
                 transform.localScale = newScale;
             }
 
-            // The offset and horizontal velocity are mirrored by the gun's x scale, so left-facing
-            // shots spawn and travel to the left.
-            Instantiate(projectile, (Vector2)transform.position + offset * transform.localScale.x, Quaternion.identity).GetComponent<Rigidbody2D>().velocity =
+            // The offset's x and the horizontal velocity are mirrored by the gun's x scale, so
+            // left-facing shots spawn and travel to the left.
+            Instantiate(projectile, (Vector2)transform.position + new Vector2(offset.x * transform.localScale.x, offset.y), Quaternion.identity).GetComponent<Rigidbody2D>().velocity =
             new Vector2(velocity.x * transform.localScale.x, velocity.y);
             StartCoroutine(CanShoot());
             

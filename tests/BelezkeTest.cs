@@ -47,7 +47,7 @@ public class BelezkeTest : Pomoc
         Assert.Equal(-5f, rb.velocity.x);
         Assert.True(anim.GetBool("levo") && !anim.GetBool("desno"));
         Ukaz("UpArrow");
-        Assert.Equal(8f - 9.81f * 0.02f, rb.velocity.y, 3);
+        Assert.Equal(8f, rb.velocity.y, 3);
         Ukaz("10");
         float hitrost = rb.velocity.y;
         Ukaz("UpArrow");

@@ -138,6 +138,8 @@ public class NivojiTest : Pomoc
         Assert.InRange(kopija.transform.position.x, 30, 31);
         Ukaz("Fire1 30");
         Assert.True(virus == null);
+        Ukaz("Jump 12", "Fire4 80");
+        Assert.DoesNotContain("OnTriggerEnter2D", izpis.ToString());
     }
 
     [Fact]
@@ -157,6 +159,8 @@ public class NivojiTest : Pomoc
         Assert.Equal(2, Oznaceni("novcrv").Length);
         Ukaz("Fire4 30");
         Assert.Single(Oznaceni("novcrv"));
+        Ukaz("Jump 12", "Fire2 80");
+        Assert.DoesNotContain("OnTriggerEnter2D", izpis.ToString());
     }
 
     [Fact]
@@ -179,6 +183,8 @@ public class NivojiTest : Pomoc
         Assert.Equal(2, Oznaceni("nov2konj").Length);
         Ukaz("Fire4 30");
         Assert.Single(Oznaceni("nov2konj"));
+        Ukaz("Jump 12", "Fire5 80");
+        Assert.DoesNotContain("OnTriggerEnter2D", izpis.ToString());
     }
 
     [Theory]
@@ -236,13 +242,17 @@ public class NivojiTest : Pomoc
     [Fact]
     public void GlasbaMenijaZiviNaprejInUtihneVNivoju()
     {
-        Zacni("Menu");
+        Zacni("Menu", "110");
         var glasba = Najdi("Glasba").GetComponent<AudioSource>();
+        Assert.Equal(1f, glasba.volume);
         Ukaz("click Igraj", "860", "click Naprej", "560", "click Naprej", "2");
         Assert.Equal("Blocks", Engine.sceneName);
         Assert.True(glasba != null);
         Assert.False(glasba.isPlaying);
-        Assert.True(Najdi("GlasbaNivo").GetComponent<AudioSource>().isPlaying);
+        var glasbaNivoja = Najdi("GlasbaNivo").GetComponent<AudioSource>();
+        Assert.True(glasbaNivoja.isPlaying);
+        Ukaz("110");
+        Assert.Equal(1f, glasbaNivoja.volume);
         Ukaz("Escape", "click Meni", "2");
         Assert.Equal("Menu", Engine.sceneName);
         Assert.Contains(Engine.sceneObjects, o => o.name == "Glasba" && o.GetComponent<AudioSource>().isPlaying);
