@@ -12,7 +12,7 @@ public class BulletKonji : MonoBehaviour
     public GameObject drugikonj;
     public GameObject tretjikonj;
     public MovingPlatform premikanje;
-    private bool ja;
+    private bool utripa;
     // Start is called before the first frame update
     void Start()
     {
@@ -74,7 +74,7 @@ public class BulletKonji : MonoBehaviour
             zadet.TakeDamage(100);
 
             // Makes FixedUpdate keep the blinking flag set on premikanje after this hit.
-            ja = true;
+            utripa = true;
             
             
             
@@ -115,7 +115,7 @@ public class BulletKonji : MonoBehaviour
     }
     private void FixedUpdate()
     {
-        if(ja==true)
+        if(utripa==true)
         {
             premikanje.anim.SetBool("utripa", true);
         }
